@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EmitShineParticles : Singleton<EmitShineParticles> {
+
+	public void EmitTheParticles()
+	{
+		GetComponent<ParticleEmitter>().Emit();
+	}
+}
