@@ -156,6 +156,8 @@ public class Game
 			line += (widget.alpha != 1 ? " alpha=" + Number(widget.alpha) : "") + (widget.color.ToString() != "white" ? " colour=" + widget.color : "");
 		if (t.GetComponent<UILabel>() != null)
 			line += " text=\"" + t.GetComponent<UILabel>().text + "\"";
+		if (t.GetComponent<UIButton>() != null && !t.GetComponent<UIButton>().isEnabled)
+			line += " disabled";
 		if (t.GetComponent<Collider>() != null)
 			line += " collider " + (t.GetComponent<Collider>().enabled ? "on" : "off");
 		Console.WriteLine(line);

@@ -15,7 +15,7 @@ namespace UnityEngine
 		public string name;
 		[NonSerialized] internal bool destroyed;
 
-		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+		public static implicit operator bool(Object o) { return o != null && !o.destroyed && !(o is Component c && c.gameObject.destroyed); }
 
 		public static void Destroy(Object o) { PlayerLoop.Destroy(o); }
 

@@ -82,7 +82,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> Running()
 		{
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-				.Where(b => b.started && b.enabled && !b.destroyed).ToList();
+				.Where(b => b.started && b.enabled).ToList();
 		}
 
 		static void RunStarts()
