@@ -92,9 +92,13 @@ public class Game
 	GameObject Reachable(string path)
 	{
 		GameObject found = Find(path);
-		if (found == null || !found.activeInHierarchy)
-			Console.WriteLine(found == null ? "no object " + path : path + " is hidden");
-		return found != null && found.activeInHierarchy ? found : null;
+		if (found == null)
+			Console.WriteLine("no object " + path);
+		else if (!found.activeInHierarchy)
+			Console.WriteLine(path + " is hidden");
+		else
+			return found;
+		return null;
 	}
 
 	/// <summary>
@@ -103,8 +107,8 @@ public class Game
 	/// </summary>
 	void Drag(string toolPath, string targetPath, int steps)
 	{
-		GameObject tool = Reachable(toolPath), target = Reachable(targetPath);
-		if (tool == null || target == null)
+		GameObject tool = Reachable(toolPath), target = tool == null ? null : Reachable(targetPath);
+		if (target == null)
 			return;
 		Collider toolCollider = tool.GetComponent<Collider>(), targetCollider = target.GetComponent<Collider>();
 		if (toolCollider == null || !toolCollider.enabled)

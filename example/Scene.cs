@@ -232,7 +232,7 @@ public static class Scene
 	static GameObject[] Characters(GameObject panel)
 	{
 		GameObject characters = Node(panel, "Characters");
-		return characterArt.Select((art, i) => Picture(characters, i.ToString(), art).gameObject).Select(c => Hidden(c)).ToArray();
+		return characterArt.Select((art, i) => Hidden(Picture(characters, i.ToString(), art).gameObject)).ToArray();
 	}
 
 	static GameObject Hidden(GameObject node)

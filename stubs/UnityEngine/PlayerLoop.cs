@@ -79,17 +79,17 @@ namespace UnityEngine
 			doomed.Clear();
 		}
 
-		static List<MonoBehaviour> Running()
+		static List<MonoBehaviour> Enabled()
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-				.Where(b => b.started && b.enabled).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
 		}
+
+		static List<MonoBehaviour> Running() { return Enabled().Where(b => b.started).ToList(); }
 
 		static void RunStarts()
 		{
 			List<MonoBehaviour> waiting;
-			while ((waiting = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<MonoBehaviour>())
-				.Where(b => b.awoken && !b.started && b.enabled).ToList()).Count > 0)
+			while ((waiting = Enabled().Where(b => b.awoken && !b.started).ToList()).Count > 0)
 				foreach (MonoBehaviour b in waiting)
 				{
 					b.started = true;
@@ -149,7 +149,7 @@ namespace UnityEngine
 		/// <summary>Copies a prefab's hierarchy; references between the copied objects point into the copy.</summary>
 		internal static Object Clone(Object original)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			GameObject root = CopyTree(source, null, map);
 			root.name = source.name + "(Clone)";
@@ -157,7 +157,7 @@ namespace UnityEngine
 				CopyFields(pair.Key, pair.Value, map);
 			if (root.activeInHierarchy)
 				Awaken(root);
-			return map[original];
+			return root;
 		}
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
