@@ -16,6 +16,7 @@ public class MainMenuPanel : BasePanel {
 		{
 			soundOff.SetActive(true);
 			soundOn.SetActive(false);
+			isPressed = false;
 		}
 		else
 		{

@@ -58,8 +58,8 @@ public class StorePanel : BasePanel {
 	{
 		SoundManager.Instance.PlayButtonClickSound();
 		GameNavigationController.Instance.PopMenu();
-		// With one entry in categoriesList, index 1 is out of range here.
-		if(categoriesList[1].isLocked)
+		// categoriesList may hold no second entry; then there is nothing to unlock here.
+		if(categoriesList.Count > 1 && categoriesList[1].isLocked)
 		{
 			InAppPurchases.Instance.itemToUnlockText = "Eggs Category";
 			InAppPurchases.Instance.itemToUnlockTexture = itemsTextures[1];
@@ -73,8 +73,8 @@ public class StorePanel : BasePanel {
 	{
 		SoundManager.Instance.PlayButtonClickSound();
 		GameNavigationController.Instance.PopMenu();
-		// With one entry in categoriesList, index 2 is out of range here.
-		if(categoriesList[2].isLocked)
+		// categoriesList may hold no third entry; then there is nothing to unlock here.
+		if(categoriesList.Count > 2 && categoriesList[2].isLocked)
 		{
 			InAppPurchases.Instance.itemToUnlockText = "Bacons Category";
 			InAppPurchases.Instance.itemToUnlockTexture = itemsTextures[2];

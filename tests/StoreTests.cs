@@ -22,6 +22,17 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void CategoriesTwoAndThreeOnlyCloseTheStore()
+	{
+		Game game = new Game();
+		foreach (string handler in new[] { "OnCategoryTwoClicked", "OnCategoryThreeClicked" })
+		{
+			game.Run("tap OnStoreClicked");
+			Assert.Equal("sound: play once buttonClickSound\npanels: MainMenu\n", game.Run("tap " + handler));
+		}
+	}
+
+	[Fact]
 	public void UnpaidPurchaseChangesNothing()
 	{
 		Game game = new Game();
