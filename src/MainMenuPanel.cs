@@ -5,7 +5,7 @@ public class MainMenuPanel : BasePanel {
 	public GameObject soundOn;
 	public GameObject soundOff;
 	
-	private bool isPressed = true;
+	private bool isSoundOn = true;
 
 	void Start () 
 	{
@@ -16,7 +16,7 @@ public class MainMenuPanel : BasePanel {
 		{
 			soundOff.SetActive(true);
 			soundOn.SetActive(false);
-			isPressed = false;
+			isSoundOn = false;
 		}
 		else
 		{
@@ -43,8 +43,7 @@ public class MainMenuPanel : BasePanel {
 
 	public void OnSoundButtonClickecd()
 	{
-		 // isPressed true means sound is currently on.
-		 if(isPressed)
+		 if(isSoundOn)
 		{
 			// Volume is set before the click sound plays, so muting clicks silently and unmuting
 			// clicks audibly.
@@ -52,14 +51,14 @@ public class MainMenuPanel : BasePanel {
 			Singleton<SoundManager>.Instance.PlayButtonClickSound();
 			soundOff.SetActive(true);
 			soundOn.SetActive(false);
-			isPressed = false;
+			isSoundOn = false;
 		}
 		else{   
 			AudioListener.volume = 1.0f;
 			Singleton<SoundManager>.Instance.PlayButtonClickSound();
 			soundOn.SetActive(true);
 			soundOff.SetActive(false);
-			isPressed = true;
+			isSoundOn = true;
 		}
 	}   
 	    
