@@ -55,7 +55,7 @@ public class Plucker : MonoBehaviour
                 GetComponent<UITexture>().color = Color.gray;
                 TweenPosition.Begin(pluckerContainer.gameObject, 0.7f, initialPos, true);
                 // Runs one second later, after the 0.7 s return tween has ended.
-                Invoke("OnEyeRollerFinished",1);
+                Invoke("OnPluckingFinished",1);
                 hairCounter = 0;
                 EmitShineParticles.Instance.EmitTheParticles();
                 nextButton.SetActive(true);
@@ -63,7 +63,7 @@ public class Plucker : MonoBehaviour
         }
     }
 
-    void OnEyeRollerFinished()
+    void OnPluckingFinished()
     {
         // Hides the first five hairs, so hair must hold at least five entries.
         for(int i = 0 ; i <5 ; i ++)
