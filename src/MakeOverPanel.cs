@@ -284,13 +284,13 @@ public class MakeOverPanel : BasePanel {
 	/// Only the blush-on and mascara layers can be cleared; any other button name does nothing. The
 	/// stored index is left unchanged.
 	/// </summary>
-	public void OnDeleteButtonClicked(GameObject deleteButonGrid)
+	public void OnDeleteButtonClicked(GameObject deleteButton)
 	{
-		if(deleteButonGrid.name== "BlushonDelete")
+		if(deleteButton.name== "BlushonDelete")
 		{
 			blushonOnScreen.mainTexture = null;
 		}
-		else if(deleteButonGrid.name == "MascaraDelete")
+		else if(deleteButton.name == "MascaraDelete")
 		{
 			mascaraOnScreen.mainTexture = null;
 		}
