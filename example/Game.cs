@@ -126,7 +126,7 @@ public class Game
 			tool.SendMessage("OnTriggerEnter", targetCollider, SendMessageOptions.DontRequireReceiver);
 		for (int i = 0; i < steps && touching(); i++)
 		{
-			PlayerLoop.Advance(0.02f);
+			PlayerLoop.Advance(PlayerLoop.FixedStep);
 			if (touching())
 				tool.SendMessage("OnTriggerStay", targetCollider, SendMessageOptions.DontRequireReceiver);
 		}

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public static class PlayerLoop
 	{
-		const float FixedStep = 0.02f;
+		public const float FixedStep = 0.02f;
 		static List<GameObject> objects = new List<GameObject>();
 		static List<(MonoBehaviour target, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
 		static List<GameObject> doomed = new List<GameObject>();
